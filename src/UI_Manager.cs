@@ -156,7 +156,7 @@ public class UI_Manager : MonoBehaviour
 
     public void Time_Spin_Btn_Clicked_mainMenu()
     {
-        Game_Manager.gameMode = GameMode.timeSpin;
+        Game_Manager.gameMode = GameMode.onTime;
         Time_Spin_UI_Manage();
         show_GamePlay();
         hide_MainMenu();
@@ -226,7 +226,7 @@ public class UI_Manager : MonoBehaviour
     }
     public void Enable_Controll()
     {
-        if (Game_Manager.gameMode == GameMode.timeSpin || Game_Manager.gameMode == GameMode.freeSpin)
+        if (Game_Manager.gameMode == GameMode.onTime || Game_Manager.gameMode == GameMode.freeSpin)
         {
             Spinner_Rotate_Obj.GetComponent<Animator>().enabled = true;
             Spinner_Rotate_Obj.GetComponent<Animator>().SetBool("isRotateable", true);
@@ -247,7 +247,7 @@ public class UI_Manager : MonoBehaviour
     public void Disable_Controll()
     {
         
-        if (Game_Manager.gameMode == GameMode.timeSpin || Game_Manager.gameMode == GameMode.freeSpin)
+        if (Game_Manager.gameMode == GameMode.onTime || Game_Manager.gameMode == GameMode.freeSpin)
         {
             Spinner_Rotate_Obj.GetComponent<Animator>().SetBool("isRotateable", false);
             Spinner_Rotate_Obj.GetComponent<WheelRotate>().enabled = false;
@@ -309,7 +309,7 @@ public class UI_Manager : MonoBehaviour
     {
         show_pause();
 
-        if (Game_Manager.gameMode == GameMode.timeSpin || Game_Manager.gameMode == GameMode.freeSpin)
+        if (Game_Manager.gameMode == GameMode.onTime || Game_Manager.gameMode == GameMode.freeSpin)
         {
             Spinner_Rotate_Obj.GetComponent<Animator>().enabled = false;
             Spinner_Rotate_Obj.GetComponent<SwipeManager>().enabled = false;
@@ -531,7 +531,7 @@ public class UI_Manager : MonoBehaviour
         Spinner_Rotate_Obj.GetComponent<SwipeManager>().enabled = true;
         if (firstTouchBtn.activeSelf == false)
         {
-            if (Game_Manager.gameMode == GameMode.timeSpin || Game_Manager.gameMode == GameMode.freeSpin)
+            if (Game_Manager.gameMode == GameMode.onTime || Game_Manager.gameMode == GameMode.freeSpin)
             {
                 Spinner_Rotate_Obj.GetComponent<Animator>().enabled = true;
                 Spinner_Rotate_Obj.GetComponent<WheelRotate>().enabled = true;
@@ -633,7 +633,7 @@ public class UI_Manager : MonoBehaviour
         remainingTime.text = Game_Manager.instance.reset_Time_Left() + string.Empty;
         Coins_Update_On_UI(Game_Manager.instance.getCoin());
         Score_Update_On_UI(Game_Manager.instance.reset_Score());
-        if(Game_Manager.gameMode == GameMode.timeSpin)
+        if(Game_Manager.gameMode == GameMode.onTime)
         {
             heighestScore.text = Game_Manager.instance.get_Highest_Score_time() + string.Empty;
         }
@@ -809,7 +809,7 @@ public class UI_Manager : MonoBehaviour
     {
         InApp_coin_Panel.SetActive(true);
 
-        if (Game_Manager.gameMode == GameMode.timeSpin || Game_Manager.gameMode == GameMode.freeSpin)
+        if (Game_Manager.gameMode == GameMode.onTime || Game_Manager.gameMode == GameMode.freeSpin)
         {
             Spinner_Rotate_Obj.GetComponent<Animator>().enabled = false;
             Spinner_Rotate_Obj.GetComponent<WheelRotate>().enabled = false;
@@ -835,7 +835,7 @@ public class UI_Manager : MonoBehaviour
         {
             if (firstTouchBtn.activeSelf == false)
             {
-                if (Game_Manager.gameMode == GameMode.timeSpin || Game_Manager.gameMode == GameMode.freeSpin)
+                if (Game_Manager.gameMode == GameMode.onTime || Game_Manager.gameMode == GameMode.freeSpin)
                 {
                     Spinner_Rotate_Obj.GetComponent<Animator>().enabled = true;
                     Spinner_Rotate_Obj.GetComponent<WheelRotate>().enabled = true;
@@ -864,7 +864,7 @@ public class UI_Manager : MonoBehaviour
     void show_GamePlay()
     {
         GamePlay_Panel.SetActive(true);
-        if (Game_Manager.gameMode == GameMode.freeSpin || Game_Manager.gameMode == GameMode.timeSpin)
+        if (Game_Manager.gameMode == GameMode.freeSpin || Game_Manager.gameMode == GameMode.onTime)
         {
             Spinner_Shop_Panel.transform.parent.GetComponent<Canvas>().renderMode = RenderMode.ScreenSpaceCamera;
             Spinner_Rotate_Obj.GetComponent<SwipeManager>().enabled = true;
@@ -929,13 +929,13 @@ public class UI_Manager : MonoBehaviour
     {
         Spinner_Shop_Panel.transform.parent.GetComponent<Canvas>().renderMode = RenderMode.ScreenSpaceOverlay;
         Spinner_Shop_Panel.SetActive(true);
-        if (Game_Manager.gameMode == GameMode.freeSpin || Game_Manager.gameMode == GameMode.timeSpin)
+        if (Game_Manager.gameMode == GameMode.freeSpin || Game_Manager.gameMode == GameMode.onTime)
         {
             Spinner_Rotate_Obj.GetComponent<SwipeManager>().enabled = false;
         }
         if (GamePlay_Panel.activeSelf)
         {
-            if (Game_Manager.gameMode == GameMode.timeSpin || Game_Manager.gameMode == GameMode.freeSpin)
+            if (Game_Manager.gameMode == GameMode.onTime || Game_Manager.gameMode == GameMode.freeSpin)
             {
                 Spinner_Rotate_Obj.SetActive(false);
             }
@@ -949,7 +949,7 @@ public class UI_Manager : MonoBehaviour
 
     void hide_SpinnerShop()
     {
-        if (Game_Manager.gameMode == GameMode.freeSpin || Game_Manager.gameMode == GameMode.timeSpin)
+        if (Game_Manager.gameMode == GameMode.freeSpin || Game_Manager.gameMode == GameMode.onTime)
         {
             Spinner_Shop_Panel.transform.parent.GetComponent<Canvas>().renderMode = RenderMode.ScreenSpaceCamera;
             Spinner_Rotate_Obj.GetComponent<SwipeManager>().enabled = true;
@@ -957,7 +957,7 @@ public class UI_Manager : MonoBehaviour
         Spinner_Shop_Panel.SetActive(false);
         if (GamePlay_Panel.activeSelf)
         {
-            if (Game_Manager.gameMode == GameMode.timeSpin || Game_Manager.gameMode == GameMode.freeSpin)
+            if (Game_Manager.gameMode == GameMode.onTime || Game_Manager.gameMode == GameMode.freeSpin)
             {
                 Spinner_Rotate_Obj.SetActive(true);
             }
@@ -983,7 +983,7 @@ public class UI_Manager : MonoBehaviour
     public void firstTouchBtn_Enable()
     {
         firstTouchBtn.SetActive(true);
-        if (Game_Manager.gameMode == GameMode.timeSpin || Game_Manager.gameMode == GameMode.freeSpin)
+        if (Game_Manager.gameMode == GameMode.onTime || Game_Manager.gameMode == GameMode.freeSpin)
         {
             firstTouchBtn.transform.GetChild(0).gameObject.SetActive(true);
             firstTouchBtn.transform.GetChild(1).gameObject.SetActive(false);

@@ -47,7 +47,7 @@ public class WheelRotate : MonoBehaviour {
 			if (isRotating) {		//if spinner is rotating
 				Reduce_speed ();
 			}
-			if (Game_Manager.gameMode == GameMode.timeTrials) {		  //if game mode is time trial
+			if (Game_Manager.gameMode == GameMode.onTime) {		  //if game mode is time trial
 				// Once time runs out, taps are blocked by clearing isIncrese, but friction keeps
 				// running until speed reaches zero.
 				if (Game_Manager.instance.is_Time_Left_Status () && Game_Manager.instance.get_Time_Left () > 0) {	//if time left in level
@@ -152,7 +152,7 @@ public class WheelRotate : MonoBehaviour {
 				} else {
 					StartCoroutine (decreseSpeedSpinner (Time.deltaTime ));		//start reduce speed of spinner co-routine
 				}
-			} else if (Game_Manager.gameMode == GameMode.timeTrials) {		//if game mode is time trial	
+			} else if (Game_Manager.gameMode == GameMode.onTime) {		//if game mode is time trial	
 
 				// With time left, friction is strong above 5 and weak below it. After time runs
 				// out, spins above 2 lose speed ten times as fast, so the level ends quickly.
@@ -201,7 +201,7 @@ public class WheelRotate : MonoBehaviour {
 					Game_Manager.isPauseShouldShow = false;
 				}
 			} 
-			else if (Game_Manager.gameMode == GameMode.timeTrials && Game_Manager.instance.is_Time_Left_Status () == false && Game_Manager.isLevelCompleteCalls == false) {		//if game mode is time trials and time left in level is complete and level complete func is not calles on time then call
+			else if (Game_Manager.gameMode == GameMode.onTime && Game_Manager.instance.is_Time_Left_Status () == false && Game_Manager.isLevelCompleteCalls == false) {		//if game mode is time trials and time left in level is complete and level complete func is not calles on time then call
 				Game_Manager.isLevelCompleteCalls = true;
 				Disable_Controlls ();
 				Invoke ("level_Complete_Func_Call_By_Invoke",1.2f);		//invoke level complete function
