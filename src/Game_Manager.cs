@@ -206,6 +206,7 @@ public class Game_Manager : MonoBehaviour
                 yield return new WaitForSeconds(0.000000000001f);
             }
         }
+        Prefrences.instance.set_Coin(getCoin());
     }
    
     public void add200Coins()
