@@ -112,6 +112,7 @@ namespace UnityEngine
         public float mass = 1, gravityScale = 1;
         public Vector2 velocity;
         internal Vector2 force;
+        internal int lastStep;
 
         public void AddForce(Vector2 f)
         {
@@ -142,6 +143,9 @@ namespace UnityEngine
             foreach (GameObject o in active)
             {
                 Rigidbody2D body = o.GetComponent<Rigidbody2D>();
+                // A body that comes back into the simulation after its object was inactive starts at rest.
+                if (body != null && body.lastStep < Time.frameCount - 1) body.velocity = new Vector2(0, 0);
+                if (body != null) body.lastStep = Time.frameCount;
                 if (body != null && !body.isKinematic)
                 {
                     body.velocity = body.velocity + (gravity * body.gravityScale + body.force * (1 / body.mass)) * Time.deltaTime;
