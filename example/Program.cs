@@ -287,7 +287,7 @@ public static class Scene
         }
         else
         {
-            return "commands: " + string.Join(", ", buttons.Keys) + ", buy N, swipe up|down|left|right, wait S, help\n";
+            return "commands: " + string.Join(", ", buttons.Keys).Replace("buy", "buy N") + ", swipe up|down|left|right, wait S, help\n";
         }
         return Show();
     }
