@@ -14,6 +14,7 @@ public static class Scene
 {
     static GameObject canvas;
     static Dictionary<string, (GameObject on, Action<string> click)> buttons;
+    static readonly Dictionary<string, Vector2> directions = new Dictionary<string, Vector2> { { "up", Vector2.up }, { "down", new Vector2(0, -1) }, { "left", Vector2.left }, { "right", Vector2.right } };
 
     static GameObject Make(string name, GameObject parent, bool active = true)
     {
@@ -266,7 +267,6 @@ public static class Scene
     {
         string[] words = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
         string arg = words.Length > 1 ? words[1] : "0";
-        Dictionary<string, Vector2> directions = new Dictionary<string, Vector2> { { "up", Vector2.up }, { "down", new Vector2(0, -1) }, { "left", Vector2.left }, { "right", Vector2.right } };
         if (words.Length == 0) return string.Empty;
         if (words[0] == "swipe" && directions.ContainsKey(arg))
         {

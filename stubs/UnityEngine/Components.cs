@@ -143,15 +143,18 @@ namespace UnityEngine
             foreach (GameObject o in active)
             {
                 Rigidbody2D body = o.GetComponent<Rigidbody2D>();
-                // A body that comes back into the simulation after its object was inactive starts at rest.
-                if (body != null && body.lastStep < Time.frameCount - 1) body.velocity = new Vector2(0, 0);
-                if (body != null) body.lastStep = Time.frameCount;
-                if (body != null && !body.isKinematic)
+                if (body != null)
                 {
-                    body.velocity = body.velocity + (gravity * body.gravityScale + body.force * (1 / body.mass)) * Time.deltaTime;
-                    o.transform.position = (Vector2)o.transform.position + body.velocity * Time.deltaTime;
+                    // A body that comes back into the simulation after its object was inactive starts at rest.
+                    if (body.lastStep < Time.frameCount - 1) body.velocity = new Vector2(0, 0);
+                    body.lastStep = Time.frameCount;
+                    if (!body.isKinematic)
+                    {
+                        body.velocity = body.velocity + (gravity * body.gravityScale + body.force * (1 / body.mass)) * Time.deltaTime;
+                        o.transform.position = (Vector2)o.transform.position + body.velocity * Time.deltaTime;
+                    }
+                    body.force = new Vector2(0, 0);
                 }
-                if (body != null) body.force = new Vector2(0, 0);
                 Collider2D c = o.GetComponent<Collider2D>();
                 if (c != null && c.enabled) colliders.Add(c);
             }

@@ -18,9 +18,10 @@ namespace UnityEngine
         {
             Time.frameCount++;
             Time.time += Time.deltaTime;
-            Physics2D.Step(objects.FindAll(o => o.activeInHierarchy));
+            List<GameObject> active = objects.FindAll(o => o.activeInHierarchy);
+            Physics2D.Step(active);
             List<MonoBehaviour> scripts = new List<MonoBehaviour>();
-            foreach (GameObject o in objects.FindAll(o => o.activeInHierarchy))
+            foreach (GameObject o in active)
             {
                 foreach (Component c in o.components)
                 {
