@@ -29,7 +29,7 @@ namespace UnityEngine
     public class AudioSource : Behaviour
     {
         public AudioClip clip;
-        public bool mute, loop;
+        public bool mute, loop, playOnAwake = true;
         public float pitch = 1;
         bool started;
         float clipEnd, oneShotEnd;
@@ -46,6 +46,13 @@ namespace UnityEngine
         public void Stop()
         {
             started = false;
+        }
+
+        // Plays its clip when it turns on with playOnAwake set; stops when it turns off.
+        internal override void Turned(bool on)
+        {
+            if (!on) Stop();
+            else if (playOnAwake) Play();
         }
 
         public void PlayOneShot(AudioClip c)

@@ -57,6 +57,8 @@ namespace UnityEngine
         {
             foreach (Component c in components.ToArray())
             {
+                Behaviour b = c as Behaviour;
+                if (b != null && b.enabled) b.Turned(true);
                 MonoBehaviour m = c as MonoBehaviour;
                 if (m == null) continue;
                 if (!m.awoken)
@@ -153,7 +155,13 @@ namespace UnityEngine
                 isEnabled = value;
                 MonoBehaviour m = this as MonoBehaviour;
                 if (!was && value && m != null && m.awoken && gameObject.activeInHierarchy) m.SendMessage("OnEnable");
+                if (was != value && gameObject.activeInHierarchy) Turned(value);
             }
+        }
+
+        // What the engine does, beyond OnEnable, when the component turns on or off while its object is active.
+        internal virtual void Turned(bool on)
+        {
         }
     }
 
