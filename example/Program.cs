@@ -68,7 +68,7 @@ public static class Scene
         Sound_Manager sound = soundObj.AddComponent<Sound_Manager>();
         foreach (string n in new[] { "sound", "music", "spinner" })
         {
-            Make(n, soundObj).AddComponent<AudioSource>();
+            Make(n, soundObj).AddComponent<AudioSource>().playOnAwake = n == "music";
         }
         sound.music_menu = new AudioClip("menu_music", 30);
         sound.music_gamePlay = new AudioClip("gameplay_music", 30);
@@ -133,13 +133,13 @@ public static class Scene
         ui.addCoinText = MakeText("Add_Coin", game.coinPrefeb, "+0", false);
 
         GameObject rotate = ui.Spinner_Rotate_Obj = Make("Spinner_Rotate", play);
-        rotate.AddComponent<Image>();
+        rotate.AddComponent<Image>().sprite = new Sprite("_1");
         MakeAnimator(rotate, 1, "mySpeed", "addScore", "increse_Slider_Value");
         rotate.AddComponent<WheelRotate>();
         rotate.AddComponent<SwipeManager>();
         for (int i = 1; i <= spinnerStats.Length; i++)
         {
-            GameObject lights = Make("_" + i, rotate, false);
+            GameObject lights = Make("_" + i, rotate, i == 1);
             for (int l = 0; l < 2; l++)
             {
                 Make("Glow", Make("Light", lights)).AddComponent<Image>().color = new Color(1, 1, 1, 0);
@@ -155,7 +155,7 @@ public static class Scene
         tossSpinner.AddComponent<Collider2D>();
         tossSpinner.AddComponent<Toss_Mode>().spinnerPosition = tossSpinner.transform;
         GameObject tossImage = Make("Toss_Spinner_Image", tossSpinner);
-        tossImage.AddComponent<Image>();
+        tossImage.AddComponent<Image>().sprite = new Sprite("_1");
         MakeAnimator(tossImage, 0.5f, null, "addScore", "increse_Slider_Value").enabled = false;
         tossImage.AddComponent<Supporting_Functions>();
         MakeWall("Botton_Collider", toss, 0, -6, 1000, 1).AddComponent<Supporting_Functions>();
@@ -213,7 +213,6 @@ public static class Scene
 
         Make("Prefrences", root).AddComponent<Prefrences>().spinnerParent = spinnerParent;
         root.SetActive(true);
-        music.Play();
         Engine.Step();
 
         buttons = new Dictionary<string, (GameObject, Action<string>)>
@@ -268,6 +267,7 @@ public static class Scene
         string[] words = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
         string arg = words.Length > 1 ? words[1] : "0";
         if (words.Length == 0) return string.Empty;
+        if (words[0] == "wait" && !float.TryParse(arg, CultureInfo.InvariantCulture, out _) || words[0] == "buy" && !int.TryParse(arg, out _)) words[0] = "help";
         if (words[0] == "swipe" && directions.ContainsKey(arg))
         {
             Swipe(directions[arg]);
@@ -278,6 +278,7 @@ public static class Scene
         }
         else if (buttons.ContainsKey(words[0]) && buttons[words[0]].on.activeInHierarchy)
         {
+            if (words[0] != "tap-spinner") Sound_Manager.instance.buttonClickSound_play();
             buttons[words[0]].click(arg);
             Engine.Step();
         }
