@@ -174,7 +174,9 @@ public class JobTests : Game
         Assert.StartsWith("audio music: off", Audio("music"));
         Assert.Contains("plays -", Audio("music"));
         Assert.Equal(0, PlayerPrefs.GetInt("music"));
-        Do("music", "settings-back");
+        Do("music");
+        Assert.EndsWith("plays menu_music", Audio("music"));
+        Do("settings-back");
         Assert.StartsWith("audio music: on", Audio("music"));
         Assert.Equal(1, PlayerPrefs.GetInt("music"));
         Assert.False(Panel("Setting_Panel"));
