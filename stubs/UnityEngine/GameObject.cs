@@ -57,16 +57,14 @@ namespace UnityEngine
         {
             foreach (Component c in components.ToArray())
             {
-                Behaviour b = c as Behaviour;
-                if (b != null && b.enabled) b.Turned(true);
                 MonoBehaviour m = c as MonoBehaviour;
-                if (m == null) continue;
-                if (!m.awoken)
+                if (m != null && !m.awoken)
                 {
                     m.awoken = true;
                     m.SendMessage("Awake");
                 }
-                if (m.enabled) m.SendMessage("OnEnable");
+                Behaviour b = c as Behaviour;
+                if (b != null && b.enabled) b.Turned(true);
             }
             foreach (Transform child in transform.children.ToArray())
             {
@@ -153,13 +151,11 @@ namespace UnityEngine
             {
                 bool was = isEnabled;
                 isEnabled = value;
-                MonoBehaviour m = this as MonoBehaviour;
-                if (!was && value && m != null && m.awoken && gameObject.activeInHierarchy) m.SendMessage("OnEnable");
                 if (was != value && gameObject.activeInHierarchy) Turned(value);
             }
         }
 
-        // What the engine does, beyond OnEnable, when the component turns on or off while its object is active.
+        // What the engine does when the component turns on or off while its object is active.
         internal virtual void Turned(bool on)
         {
         }
@@ -168,6 +164,11 @@ namespace UnityEngine
     public class MonoBehaviour : Behaviour
     {
         internal bool awoken, started;
+
+        internal override void Turned(bool on)
+        {
+            if (on && awoken) SendMessage("OnEnable");
+        }
 
         public Coroutine StartCoroutine(IEnumerator routine)
         {
