@@ -19,6 +19,9 @@ public class Game_Manager : MonoBehaviour
     public int[] unlockFidgetLevel;
     
 
+    // Coins that running subtractCoin coroutines have still to take off
+    int coinToSubtract = 0;
+
     static int Levels = 1;
     static float timeLeft = 20f;
 
@@ -102,17 +105,20 @@ public class Game_Manager : MonoBehaviour
             {
                 setCoin(getCoin() + divider);
             }
+            setCoin(getCoin() + coin % divider);
             UI_Manager.instance.Coins_Update_On_UI(Coins);
             Sound_Manager.instance.coin_play();
             yield return new WaitForSeconds(0.0000001f);
         }
-        Prefrences.instance.set_Coin(getCoin());
+        Prefrences.instance.set_Coin(getCoin() - coinToSubtract);
     }
 
     public bool purchaseThroughCoin(int noOfCoin)
     {
-        if (getCoin() >= noOfCoin)
+        if (getCoin() - coinToSubtract >= noOfCoin)
         {
+            coinToSubtract += noOfCoin;
+            Prefrences.instance.set_Coin(getCoin() - coinToSubtract);
             StartCoroutine(subtractCoin(noOfCoin));
             return true;
         }
@@ -142,6 +148,7 @@ public class Game_Manager : MonoBehaviour
             for (int i = 0; i < (coin / divider); i++)
             {
                 setCoin(getCoin() - divider);
+                coinToSubtract -= divider;
                 UI_Manager.instance.Coins_Update_On_UI(getCoin());
                 yield return new WaitForSeconds(0.00000000001f);
             }
@@ -164,6 +171,7 @@ public class Game_Manager : MonoBehaviour
             for (int i = 0; i < (coin / divider); i++)
             {
                 setCoin(getCoin() - divider);
+                coinToSubtract -= divider;
                 UI_Manager.instance.Coins_Update_On_UI(getCoin());
                 yield return new WaitForSeconds(0.00000000001f);
             }
@@ -202,11 +210,16 @@ public class Game_Manager : MonoBehaviour
             for (int i = 0; i < (coin / divider); i++)
             {
                 setCoin(getCoin() - divider);
+                coinToSubtract -= divider;
                 UI_Manager.instance.Coins_Update_On_UI(getCoin());
                 yield return new WaitForSeconds(0.000000000001f);
             }
         }
-        Prefrences.instance.set_Coin(getCoin());
+        // Each divider either divides coin or is 10, so the steps leave coin % 10
+        setCoin(getCoin() - coin % 10);
+        coinToSubtract -= coin % 10;
+        UI_Manager.instance.Coins_Update_On_UI(getCoin());
+        Prefrences.instance.set_Coin(getCoin() - coinToSubtract);
     }
    
     public void add200Coins()

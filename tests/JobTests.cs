@@ -128,6 +128,12 @@ public class JobTests : Game
         Assert.Equal(17, ShownInt("SpinnerShop_Panel", "Inertia"));
         Do("next", "equip");
         Assert.True(Panel("InApp_coin_Panel"));
+        // Closed while the coins still count down, the game keeps both the upgrade and the price.
+        Do("coin-close", "previous", "upgrade");
+        Restart();
+        Do("time", "spinner-shop");
+        Assert.Equal(0, ShownInt("SpinnerShop_Panel", "Coins"));
+        Assert.Equal("LEVEL 3", Shown("SpinnerShop_Panel", "Level"));
     }
 
     [Fact]

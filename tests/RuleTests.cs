@@ -42,6 +42,13 @@ public class RuleTests : Game
         Assert.False(Game_Manager.instance.purchaseThroughCoin(2351));
         Do("wait 0.2");
         Assert.Equal(2350, Game_Manager.instance.getCoin());
+        // Coins still counting down from one purchase are not spent again, and the store has the end sum at once.
+        Assert.True(Game_Manager.instance.purchaseThroughCoin(1500));
+        Assert.False(Game_Manager.instance.purchaseThroughCoin(1500));
+        Assert.True(Game_Manager.instance.purchaseThroughCoin(850));
+        Assert.Equal(0, PlayerPrefs.GetInt("Coins"));
+        Do("wait 0.5");
+        Assert.Equal(0, Game_Manager.instance.getCoin());
     }
 
     [Theory]
