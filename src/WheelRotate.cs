@@ -231,12 +231,15 @@ public class WheelRotate : MonoBehaviour {
 	/// <summary>
 	/// Removes 0.002 for each 0.01 of s. At a deltaTime of 0.016 with the ×7 factor, s is 0.112,
 	/// which gives 12 steps and about 0.024 less speed. A new coroutine starts every frame, so
-	/// several can overlap.
+	/// several can overlap; speed stops at 0.
 	/// </summary>
 	IEnumerator decreseSpeedSpinner(float s){
 		for (float i = 0; i < s; i+=0.01f)
 		{
 			speed -= .002f;
+			if (speed < 0) {
+				speed = 0;
+			}
 			//change animator's speed
 			if (clockWise) {
 				animator.SetFloat ("mySpeed", speed);
@@ -275,11 +278,11 @@ public class WheelRotate : MonoBehaviour {
 			}
 		}
 		//if speed is less then 20 the add coin after every divider of coin
-		if (currentSliderValue % coinDivider == 0 && animator.GetFloat ("mySpeed") < 20) {
+		if (currentSliderValue % coinDivider == 0 && Mathf.Abs (animator.GetFloat ("mySpeed")) < 20) {
 			Game_Manager.instance.addCoin(Random.Range (Game_Manager.instance.get_selectedSpinnerProperty().GetComponent<Spinner>().getCoin () - 5, Game_Manager.instance.get_selectedSpinnerProperty().GetComponent<Spinner>().getCoin ()));
 		} 
 		//if speed is greater then 20 the add coin after 5 time of divider of coin
-		else if(currentSliderValue % (coinDivider * 5) == 0  && animator.GetFloat ("mySpeed") >= 20) {
+		else if(currentSliderValue % (coinDivider * 5) == 0  && Mathf.Abs (animator.GetFloat ("mySpeed")) >= 20) {
 			Game_Manager.instance.addCoin(Random.Range (Game_Manager.instance.get_selectedSpinnerProperty().GetComponent<Spinner>().getCoin () - 5, Game_Manager.instance.get_selectedSpinnerProperty().GetComponent<Spinner>().getCoin () + 5));
 		}
 	}

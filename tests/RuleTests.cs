@@ -119,6 +119,18 @@ public class RuleTests : Game
         Assert.Equal(new[] { 100, 100, 100, 0 }, new[] { s.getInertial(), s.getDamping(), s.getCoin(), s.getCoinToUpgrade() });
     }
 
+    [Fact]
+    public void Fast_spins_earn_coins_every_150th_turn_either_way_round()
+    {
+        Do("time", "swipe down");
+        for (int i = 0; i < 150; i++)
+        {
+            WheelRotate.instance.GetComponent<Animator>().SetFloat("mySpeed", -25);
+            WheelRotate.instance.increse_Slider_Value();
+            Assert.Equal(i == 149, Game_Manager.instance.coinPrefeb.activeSelf);
+        }
+    }
+
     float SpeedLostIn(float speed, float seconds)
     {
         WheelRotate.instance.setSpeed(speed);
