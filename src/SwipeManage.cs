@@ -45,6 +45,10 @@ public class SwipeManager : MonoBehaviour
 				firstPressPos = new Vector2(t.position.x, t.position.y);
 				isFirstSwipeReady = true;
 			}
+			else if (t.phase == TouchPhase.Began)
+			{
+				firstPressPos = new Vector2(t.position.x, t.position.y);
+			}
 			else if (t.phase == TouchPhase.Moved && rect.Contains(t.position))
 			{
 				secondPressPos = new Vector2(t.position.x, t.position.y);
@@ -53,6 +57,10 @@ public class SwipeManager : MonoBehaviour
 				if (currentSwipe.magnitude > minSwipeLength)
 				{
 					Game_Manager.instance.GameStart_true();
+				}
+				else
+				{
+					return;
 				}
 
 				currentSwipe.Normalize();

@@ -36,6 +36,10 @@ public class SwipeManage_mainMenuSpinner : MonoBehaviour {
 				{
 					Game_Manager.instance.GameStart_true();
 				}
+				else
+				{
+					return;
+				}
 
 				currentSwipe.Normalize();
 

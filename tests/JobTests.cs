@@ -240,6 +240,8 @@ public class JobTests : Game
     {
         Do("wait 17");
         Assert.Equal("1.00", Shown("MainMenu_Panel", "fidget_parent speed"));
+        Touch(new Vector2(540, 900), new Vector2(540, 950));
+        Assert.Equal("1.00", Shown("MainMenu_Panel", "fidget_parent speed"));
         for (int i = 0; i < 20; i++) Do(i % 2 == 0 ? "swipe up" : "swipe right");
         Assert.InRange(MenuSpinnerSpeed(), 10, 10.5f);
         for (int i = 0; i < 20; i++) Do(i % 2 == 0 ? "swipe down" : "swipe left");

@@ -180,16 +180,18 @@ public class RuleTests : Game
     }
 
     [Fact]
-    public void A_short_swipe_does_not_start_the_game_and_the_shop_closes_once_it_starts()
+    public void A_short_swipe_does_nothing_a_swipe_from_outside_counts_from_its_start_and_the_shop_closes_once_it_starts()
     {
         Do("time");
-        foreach (TouchPhase phase in new[] { TouchPhase.Began, TouchPhase.Moved, TouchPhase.Ended })
-        {
-            Input.touches = new[] { new Touch { phase = phase, position = new Vector2(540, phase == TouchPhase.Began ? 900 : 1000) } };
-            Engine.Step();
-        }
-        Input.touches = new Touch[0];
+        Touch(new Vector2(540, 900), new Vector2(540, 1000));
+        Do("wait 0.5");
         Assert.False(Game_Manager.isGameStart);
+        Assert.Equal(0, WheelRotate.instance.getSpeed());
+        // A swipe that begins outside the accepted area is measured from where it began.
+        Touch(new Vector2(1000, 1700), new Vector2(400, 1700));
+        Assert.True(Game_Manager.isGameStart);
+        Assert.Equal(Swipe.Left, SwipeManager.swipeDirection);
+        Assert.False(WheelRotate.clockWise);
         Do("swipe up", "spinner-shop");
         Assert.False(Panel("SpinnerShop_Panel"));
     }
