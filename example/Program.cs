@@ -248,11 +248,16 @@ public static class Scene
         };
     }
 
-    // A touch that begins, moves past the swipe length and ends, one frame each.
+    // A touch that moves past the swipe length.
     static void Swipe(Vector2 direction)
     {
         Vector2 from = new Vector2(Screen.width / 2f, Screen.height / 2f) + direction * -150;
-        Vector2 to = from + direction * 300;
+        Touch(from, from + direction * 300);
+    }
+
+    // A touch that begins, moves and ends, one frame each.
+    public static void Touch(Vector2 from, Vector2 to)
+    {
         foreach (Touch t in new[] { new Touch { phase = TouchPhase.Began, position = from }, new Touch { phase = TouchPhase.Moved, position = to }, new Touch { phase = TouchPhase.Ended, position = to } })
         {
             Input.touches = new[] { t };

@@ -50,15 +50,9 @@ public abstract class Game : IDisposable
         return screen;
     }
 
-    // A touch that begins, moves and ends, one frame each.
     protected void Touch(Vector2 from, Vector2 to)
     {
-        foreach (Touch t in new[] { new Touch { phase = TouchPhase.Began, position = from }, new Touch { phase = TouchPhase.Moved, position = to }, new Touch { phase = TouchPhase.Ended, position = to } })
-        {
-            Input.touches = new[] { t };
-            Engine.Step();
-        }
-        Input.touches = new Touch[0];
+        Scene.Touch(from, to);
         screen = Scene.Show();
     }
 
