@@ -39,11 +39,11 @@ public class Toss_Mode : MonoBehaviour
 
 			if (Random.Range(0, 10) % 2 == 0)
 			{
-				GetComponent<Rigidbody2D>().AddForce(Vector2.right * Random.Range((float)(force / 3), (float)(force / 2)));
+				GetComponent<Rigidbody2D>().AddForce(Vector2.right * Random.Range(force / 3, force / 2));
 			}
 			else
 			{
-				GetComponent<Rigidbody2D>().AddForce(Vector2.left * Random.Range((float)(force / 3), (float)(force / 2)));
+				GetComponent<Rigidbody2D>().AddForce(Vector2.left * Random.Range(force / 3, force / 2));
 			}
 			Game_Manager.instance.addScore(500);
 			force += 0.1f;
