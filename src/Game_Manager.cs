@@ -436,9 +436,9 @@ public class Game_Manager : MonoBehaviour
     }
 
     //Spinner Property
-    public void Spinner_Property(int inertialSlider, int inertialNext, int dampingSlider, int dampingNext, int coinSlider, int coinNext, int coinToUpgrade,int levelToUpgrade,bool isUnlocked,bool isEquipable)
+    public void Spinner_Property(int inertialSlider, int inertialNext, int dampingSlider, int dampingNext, int coinSlider, int coinNext, int coinToUpgrade,int levelToUpgrade,bool isUnlocked,bool isEquiped)
     {
-        UI_Manager.instance.setSpinnerProperty(inertialSlider, inertialNext, dampingSlider, dampingNext, coinSlider, coinNext, coinToUpgrade, levelToUpgrade, isUnlocked, isEquipable);
+        UI_Manager.instance.setSpinnerProperty(inertialSlider, inertialNext, dampingSlider, dampingNext, coinSlider, coinNext, coinToUpgrade, levelToUpgrade, isUnlocked, isEquiped);
     }
 
     //Selected Spinner Property

@@ -1017,7 +1017,7 @@ public class UI_Manager : MonoBehaviour
 
     //************private methods working when Selecting New Spinner ****************
 
-    public void setSpinnerProperty(int inertialSlider, int inertialNext, int dampingSlider, int dampingNext, int coinSlider, int coinNext, int coinToUpgrade, int levelToUpgrade, bool isUnlocked,bool isEquipable)
+    public void setSpinnerProperty(int inertialSlider, int inertialNext, int dampingSlider, int dampingNext, int coinSlider, int coinNext, int coinToUpgrade, int levelToUpgrade, bool isUnlocked,bool isEquiped)
     {
         spinnerProperty.transform.GetChild(0).GetChild(0).gameObject.GetComponent<Slider>().value = inertialSlider;
         spinnerProperty.transform.GetChild(0).GetChild(0).GetChild(0).gameObject.GetComponent<Text>().text = inertialSlider + string.Empty;
@@ -1031,7 +1031,7 @@ public class UI_Manager : MonoBehaviour
         Game_Manager.instance.get_selectedSpinnerProperty().transform.GetChild(1).GetComponent<Text>().text = "LEVEL " + levelToUpgrade;
         upgradeCoinTxt.text = coinToUpgrade + string.Empty;
 
-        if (isEquipable)
+        if (isEquiped)
         {
             equip_img.sprite = equip_de_selected[1];
             equip_img.GetComponent<Animator>().SetBool("isBlink", false);
